@@ -1,7 +1,7 @@
 #:project ../src/Utils.csproj
 using System;
 
-// A 8x2 frame of gray steps, darkest first, reduced three ways and packed.
+// An 8x2 frame of gray steps, reduced three ways and packed.
 int w = 8, h = 2;
 var bmp = new byte[w * h * 3];
 for (int i = 0; i < bmp.Length; i++)
