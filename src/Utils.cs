@@ -10,6 +10,7 @@ public class Utils {
 	public void ordered(byte[] gray, int w, int h) {
 		int i = 0, pb = 0, pc = 0;
 		for (int y = 0; y < h; y++) {
+			pc = 0;
 			for (int x = 0; x < w; x++) {
 				// Scaling to 0..63 matches the 8x8 threshold matrix range.
 				byte b = (byte)(gray[i] >> 2);

@@ -29,6 +29,13 @@ public class UtilsTests {
 		gray[1] = 20;
 		new Utils().ordered(gray, 8, 2);
 		Assert.Equal(new byte[] { 0, 3, 0, 1, 0, 1, 0, 1, 0, 0, 1, 0, 1, 0, 1, 0 }, gray);
+
+		// Twelve wide: row 1 starts again at matrix column 0.
+		gray = new byte[24];
+		for (int i = 0; i < gray.Length; i++)
+			gray[i] = 128;
+		new Utils().ordered(gray, 12, 2);
+		Assert.Equal(new byte[] { 0, 0, 1, 0, 1, 0, 1, 0, 0, 0, 1, 0 }, gray[12..]);
 	}
 
 	[Fact]
