@@ -6,7 +6,7 @@ using System;
 /// </summary>
 public class Utils {
 	private byte[,] pattern = { { 0,32,8,40,2,34,10,42 }, { 48,16,56,24,50,18,58,26 }, { 12,44,4,36,14,46,6,38 }, { 60,28,52,20,62,30,54,22 }, { 3,35,11,43,1,33,9,41 }, { 51,19,59,27,49,17,57,25 }, { 15,47,7,39,13,45,5,37 }, { 63,31,55,23,61,29,53,21 } };
-	private byte[] cycol = { 255, 171, 85, 0 };
+	private byte[] palette = { 255, 171, 85, 0 };
 	public void ordered(byte[] gray, int w, int h) {
 		int i = 0, pb = 0, pc = 0;
 		for (int y = 0; y < h; y++) {
@@ -45,11 +45,11 @@ public class Utils {
 				// 0..255.
 				bc = gray[pa] + err;
 				for (n = 0; n < 4; n++) {
-					b = Math.Abs(cycol[n] - bc);
+					b = Math.Abs(palette[n] - bc);
 					if (b < len) {
 						len = b;
 						best = n;
-						err = bc - cycol[n];
+						err = bc - palette[n];
 					}
 				}
 				gray[pa] = best;
