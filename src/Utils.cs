@@ -8,27 +8,27 @@ public class Utils {
 	private byte[,] pattern = { { 0,32,8,40,2,34,10,42 }, { 48,16,56,24,50,18,58,26 }, { 12,44,4,36,14,46,6,38 }, { 60,28,52,20,62,30,54,22 }, { 3,35,11,43,1,33,9,41 }, { 51,19,59,27,49,17,57,25 }, { 15,47,7,39,13,45,5,37 }, { 63,31,55,23,61,29,53,21 } };
 	private byte[] palette = { 255, 171, 85, 0 };
 	public void ordered(byte[] gray, int w, int h) {
-		int i = 0, pb = 0, pc = 0;
+		int i = 0, row = 0, col = 0;
 		for (int y = 0; y < h; y++) {
-			pc = 0;
+			col = 0;
 			for (int x = 0; x < w; x++) {
 				// Scaling to 0..63 matches the 8x8 threshold matrix range.
 				byte b = (byte)(gray[i] >> 2);
-				if (b < pattern[pc, pb]) {
+				if (b < pattern[col, row]) {
 					gray[i] = 3;
 					gray[i] -= (byte)(b >> 4);
 				} else {
 					gray[i] = 0;
 				}
-				pc++;
-				if (pc > 7)
-					pc = 0;
+				col++;
+				if (col > 7)
+					col = 0;
 
 				i++;
 			}
-			pb++;
-			if (pb > 7)
-				pb = 0;
+			row++;
+			if (row > 7)
+				row = 0;
 		}
 	}
 	public void diffuse(byte[] gray, int w, int h) {
