@@ -33,27 +33,27 @@ public class Utils {
 	}
 	public void diffuse(byte[] gray, int w, int h) {
 		byte best, n;
-		int bc, err, len, b, pa = 0;
+		int value, err, mindist, dist, i = 0;
 
 		for (int y = 0; y < h; y++) {
 			err = 0;
 			for (int x = 0; x < w; x++) {
 				//减色
-				len = 999;
+				mindist = 999;
 				best = 0;
-				// Error carries only rightward within a row and resets each row; bc may leave
+				// Error carries only rightward within a row and resets each row; value may leave
 				// 0..255.
-				bc = gray[pa] + err;
-				for (n = 0; n < 4; n++) {
-					b = Math.Abs(palette[n] - bc);
-					if (b < len) {
-						len = b;
+				value = gray[i] + err;
+				for (n = 0; n < palette.Length; n++) {
+					dist = Math.Abs(palette[n] - value);
+					if (dist < mindist) {
+						mindist = dist;
 						best = n;
-						err = bc - palette[n];
+						err = value - palette[n];
 					}
 				}
-				gray[pa] = best;
-				pa++;
+				gray[i] = best;
+				i++;
 			}
 		}
 	}
